@@ -92,10 +92,10 @@ namespace UnityEngine
 			return !c.gameObject.dead && c.gameObject.activeInHierarchy;
 		}
 
-		static List<MonoBehaviour> Live(bool started)
+		static List<MonoBehaviour> Live(bool onlyStarted)
 		{
 			return Objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<MonoBehaviour>())
-				.Where(b => b.awoken && (b.started || !started)).ToList();
+				.Where(b => b.awoken && (b.started || !onlyStarted)).ToList();
 		}
 
 		static void Each(string message)

@@ -45,13 +45,15 @@ public class iTween : MonoBehaviour
 
 	Vector3 Given(Vector3 v) => new Vector3(args.ContainsKey("x") ? Arg("x") : v.x, args.ContainsKey("y") ? Arg("y") : v.y, v.z);
 
+	bool Local => args.ContainsKey("islocal") && (bool)args["islocal"];
+
 	Vector3 Value
 	{
-		get => scale ? transform.localScale : args.ContainsKey("islocal") && (bool)args["islocal"] ? transform.localPosition : transform.position;
+		get => scale ? transform.localScale : Local ? transform.localPosition : transform.position;
 		set
 		{
 			if (scale) transform.localScale = value;
-			else if (args.ContainsKey("islocal") && (bool)args["islocal"]) transform.localPosition = value;
+			else if (Local) transform.localPosition = value;
 			else transform.position = value;
 		}
 	}
