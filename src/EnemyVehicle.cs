@@ -13,6 +13,8 @@ public class EnemyVehicle : MonoBehaviour {
 	public float mf_carSpeed;
 	private float _startDist;
 
+	private int DestroyCount;
+
 	private GameObject Player;
 
 	public AudioSource BlastSound;
@@ -64,7 +66,9 @@ public class EnemyVehicle : MonoBehaviour {
 	}
 
 	void OnCollisionEnter(Collision collision) {
-		if (collision.gameObject.tag == "Player") {
+		// Only the first hit plays the effects and queues the destroy, so later contacts during the
+		// one-second wait add nothing to the target.
+		if (collision.gameObject.tag == "Player" && ++DestroyCount == 1) {
 			Debug.Log("destroy car here");
 
 			GameObject Smoke = GameObject.FindWithTag("fire");
