@@ -6,10 +6,10 @@ using Prime31;
 public class AndroidInApps : MonoBehaviour {
 
 
-public static AndroidInApps obj;
+public static AndroidInApps instance;
 
 	void Start () {
-	obj = this;
+	instance = this;
 	    // use the public key from the Google Play store
         var key = "YOUR_GOOGLE_PLAY_PUBLIC_KEY";
 		GoogleIAB.init( key ); // setup GoogleIAB to work in your game

@@ -38,7 +38,7 @@ public class ButtonActions : MonoBehaviour {
 	}
 	public void MoreBtn ()
 	{
-		GameConfigs.mee.ShowMoreGames();
+		GameConfigs.instance.ShowMoreGames();
 		Debug.Log("More games here");
 	}
 	public void HomeBtn ()

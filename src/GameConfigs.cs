@@ -4,7 +4,7 @@ using UnityEngine.Advertisements;
 
 public class GameConfigs : MonoBehaviour {
 
-	public static GameConfigs mee = null;
+	public static GameConfigs instance = null;
 	public static bool LoadedNextScene;
 	bool needMenuAd;
 	int ourad;
@@ -12,7 +12,7 @@ public class GameConfigs : MonoBehaviour {
 	private void Awake()
 	{
 		DontDestroyOnLoad(gameObject);
-		mee = this;
+		instance = this;
 	}
 	void Start () {
 		Invoke ("RequestAdmob", 0.2f);

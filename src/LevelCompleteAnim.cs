@@ -50,7 +50,7 @@ public class LevelCompleteAnim : MonoBehaviour
 
     void LevelCompleteAd()
     {
-        GameConfigs.mee.ShowAd();
+        GameConfigs.instance.ShowAd();
         Debug.Log("Call Ad here");
 
     }

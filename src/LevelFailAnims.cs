@@ -17,7 +17,7 @@ public class LevelFailAnims : MonoBehaviour
     }
     void LevelFailAd()
     {
-        GameConfigs.mee.ShowAd();
+        GameConfigs.instance.ShowAd();
         Debug.Log("Call Ad here");
 
     }

@@ -44,7 +44,7 @@ public class MenuAnim : MonoBehaviour
     void DisplayAd()
     {
 
-        GameConfigs.mee.ShowAd();
+        GameConfigs.instance.ShowAd();
         Debug.Log("Call Ad here");
 
 
