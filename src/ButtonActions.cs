@@ -22,7 +22,7 @@ public class ButtonActions : MonoBehaviour {
 	{
 		if (AudioListener.volume == 1)
 		{
-			Texture2D myTexture = (Texture2D)Resources.Load("MusicOff") as Texture2D;
+			Texture2D myTexture = Resources.Load("MusicOff") as Texture2D;
 			GameObject soundsObject = GameObject.Find("Sounds");
 			soundsObject.GetComponent<RawImage>().texture = myTexture;
 			AudioListener.volume = 0;
@@ -30,7 +30,7 @@ public class ButtonActions : MonoBehaviour {
 		}
 		else if (AudioListener.volume == 0)
 		{
-			Texture2D myTexture = (Texture2D)Resources.Load("MusicOn") as Texture2D;
+			Texture2D myTexture = Resources.Load("MusicOn") as Texture2D;
 			GameObject soundsObject = GameObject.Find("Sounds");
 			soundsObject.GetComponent<RawImage>().texture = myTexture;
 			AudioListener.volume = 1;
