@@ -8,16 +8,16 @@ public class LevelCompleteAnim : MonoBehaviour
     public GameObject HomeBtn;
     void Start()
     {
-        int temp = PlayerPrefs.GetInt("CurrentLevel");
-        int temp1 = PlayerPrefs.GetInt("TotalLevelsUnlocked");
+        int currentLevel = PlayerPrefs.GetInt("CurrentLevel");
+        int totalLevelsUnlocked = PlayerPrefs.GetInt("TotalLevelsUnlocked");
 
         // Unlocks only when this is the furthest level reached, so replaying an earlier level
         // never lowers progress. Example: CurrentLevel 3 and TotalLevelsUnlocked 3 store 4.
-        if (temp >= temp1)
+        if (currentLevel >= totalLevelsUnlocked)
         {
 
 
-            PlayerPrefs.SetInt("TotalLevelsUnlocked", temp + 1);
+            PlayerPrefs.SetInt("TotalLevelsUnlocked", currentLevel + 1);
 
         }
         // Buttons grow from zero size, staggered by 0.3s; the last one finishes at 0.8 + 0.5 =
@@ -29,7 +29,7 @@ public class LevelCompleteAnim : MonoBehaviour
         Invoke("LevelCompleteAd", 1.5f);
 
         // Only on even levels.
-        if (temp % 2 == 0)
+        if (currentLevel % 2 == 0)
         {
             Debug.Log("Show rate here");
             if (!PlayerPrefs.HasKey("UserRated"))
@@ -40,8 +40,8 @@ public class LevelCompleteAnim : MonoBehaviour
             }
             if (PlayerPrefs.GetInt("UserRated") == 1)
             {
-                GameObject o = GameObject.Find("RatePopUp");
-                iTween.ScaleTo(o, iTween.Hash("x", 1f, "y", 1f, "time", 0.1f, "easetype", iTween.EaseType.linear));
+                GameObject ratePopUpObject = GameObject.Find("RatePopUp");
+                iTween.ScaleTo(ratePopUpObject, iTween.Hash("x", 1f, "y", 1f, "time", 0.1f, "easetype", iTween.EaseType.linear));
 
             }
 
