@@ -18,8 +18,7 @@ public class CarDriving : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		Vector3 startPointPosition = mt_endPoint.position;
-		_startDist = Vector3.Distance (mv_startPoint, startPointPosition);
+		_startDist = Vector3.Distance (mv_startPoint, mt_endPoint.position);
 		CarDrive ();
 	}
 

@@ -188,11 +188,10 @@ public class CheckLevelLocks : MonoBehaviour {
 	/// </summary>
 	void SetLevelsPosition()
 	{
-		int pos = PlayerPrefs.GetInt("TotalLevelsUnlocked");
 		// GameObject.Find only sees active objects, so the "Levels" row must be active when Start
 		// runs.
 		GameObject Levels = GameObject.Find("Levels");
-		switch(pos)
+		switch(PlayerPrefs.GetInt("TotalLevelsUnlocked"))
 		{
 		case 1:
 			// A 0.1 s linear move after a 0.01 s delay is close to an instant jump. The "islocal"

@@ -33,10 +33,9 @@ public class EnemyCharacter : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		
-		Vector3 endPos = mt_endPoint.position;
 		// This is recomputed every frame, so if the end point moves, the length of the return leg
 		// follows it.
-		_startDist = Vector3.Distance(mv_startPoint,endPos);
+		_startDist = Vector3.Distance(mv_startPoint,mt_endPoint.position);
 
 
 		CarDrive();

@@ -30,8 +30,7 @@ public class EnemyVehicle : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		
-		Vector3 endPos = mt_endPoint.position;
-		_startDist = Vector3.Distance(mv_startPoint,endPos);
+		_startDist = Vector3.Distance(mv_startPoint,mt_endPoint.position);
 
 
 		CarDrive();

@@ -16,17 +16,13 @@ public class MenuAnim : MonoBehaviour
         if (AudioListener.volume == 0)
         {
 
-            Texture2D tempImg = Resources.Load("MusicOff") as Texture2D;
-
-            SoundBtn.GetComponent<UnityEngine.UI.RawImage>().texture = tempImg;
+            SoundBtn.GetComponent<UnityEngine.UI.RawImage>().texture = Resources.Load("MusicOff") as Texture2D;
 
         }
         else if (AudioListener.volume == 1)
         {
 
-            Texture2D tempImg = Resources.Load("MusicOn") as Texture2D;
-
-            SoundBtn.GetComponent<UnityEngine.UI.RawImage>().texture = tempImg;
+            SoundBtn.GetComponent<UnityEngine.UI.RawImage>().texture = Resources.Load("MusicOn") as Texture2D;
 
         }
 

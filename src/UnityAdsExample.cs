@@ -16,17 +16,13 @@ public class UnityAdsExample : MonoBehaviour
     void Start()
     {
 
-        string gameId = null;
-
-        gameId = androidGameId;
-
         // The isInitialized check means a second instance of this object never initializes again
         // within a session.
         if (Advertisement.isSupported)
         {
             if (!Advertisement.isInitialized)
             {
-                Advertisement.Initialize(gameId, testMode);
+                Advertisement.Initialize(androidGameId, testMode);
 
 
             }
